@@ -1,0 +1,103 @@
+/*
+ * Holds the mutable state of one collection run in AppSession, next to an empty partial settings
+ * form. The constructor gives every list a fresh empty instance and every counter zero. Callers
+ * can therefore add to Targets, Results, Logs and the id lists without null checks. SetData swaps
+ * in whole result and log lists and stamps the time of the change.
+ */
+using System;
+using System.Collections.Generic;
+using Sunny.UI;
+
+namespace Obsalin
+{
+    public partial class FrmTgLoozapComSetting : UIEditForm
+    {
+    }
+    public class AppSession
+    {
+        public string Code { get; set; }
+
+        public string Name { get; set; }
+
+        public string LastProcess { get; set; }
+
+        public string SearchKeyword { get; set; }
+
+        public string Category { get; set; }
+
+        public int TargetLimit { get; set; }
+
+        public bool IsDebug { get; set; }
+
+        public bool IsLoadImage { get; set; }
+
+        public int Page { get; set; }
+
+        public int ScrollKe { get; set; }
+
+        public bool IsProcessing { get; set; }
+
+        public bool IsStopScroll { get; set; }
+
+        public AppSettings Cfg { get; set; }
+
+        public List<LeadTarget> Targets { get; set; }
+
+        public List<Lead> Results { get; set; }
+
+        public List<Log> Logs { get; set; }
+
+        public List<string> ListIds { get; set; }
+
+        public List<string> ListIdsStr { get; set; }
+
+        public int JmlInsert { get; set; }
+
+        public int JmlUpdate { get; set; }
+
+        public int JmlIgnored { get; set; }
+
+        /// <summary>
+        /// Kept in UTC. It is set at construction and again on every SetData call.
+        /// </summary>
+        public DateTime LastUpdate { get; set; }
+        /// <summary>
+        /// Page and ScrollKe start at 1, not 0. TargetLimit starts at 10 until a caller changes it.
+        /// </summary>
+        public AppSession(string code, string name, AppSettings cfg)
+        {
+            Code = code;
+            Name = name;
+            LastProcess = "";
+            SearchKeyword = "";
+            Category = "";
+            TargetLimit = 10;
+            IsDebug = false;
+            IsLoadImage = false;
+            Page = 1;
+            ScrollKe = 1;
+            IsProcessing = false;
+            IsStopScroll = false;
+            Cfg = cfg;
+            Targets = new List<LeadTarget>();
+            Results = new List<Lead>();
+            Logs = new List<Log>();
+            ListIds = new List<string>();
+            ListIdsStr = new List<string>();
+            JmlInsert = 0;
+            JmlUpdate = 0;
+            JmlIgnored = 0;
+            LastUpdate = DateTime.UtcNow;
+        }
+        /// <summary>
+        /// Stores the given list references as they are, so later changes to those lists show
+        /// through this session. Passing null leaves Results or Logs null.
+        /// </summary>
+        public void SetData(List<Lead> results, List<Log> logs)
+        {
+            Results = results;
+            Logs = logs;
+            LastUpdate = DateTime.UtcNow;
+        }
+    }
+}
