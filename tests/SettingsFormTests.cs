@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Obsalin.Tests
+{
+    public class SettingsFormTests : IDisposable
+    {
+        private readonly AppSettings cfg = new AppSettings();
+        private readonly AppSession session;
+        private readonly FrmTgLoozapComSetting form;
+
+        public SettingsFormTests()
+        {
+            cfg.Username = "ani";
+            cfg.Password = "rahasia".EncryptRSA("");
+            cfg.PhoneFormat = "Local-0(";
+            cfg.IntervalListMin = 7;
+            session = new AppSession("loozap", "Loozap", cfg);
+            form = new FrmTgLoozapComSetting(session);
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        private T Get<T>(string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        private void PressOK()
+        {
+            Get<Button>("btnOK").PerformClick();
+        }
+
+        [Fact]
+        public void OpeningFillsFieldsFromSessionAndTranslatesLabels()
+        {
+            Assert.Equal("ani", Get<TextBox>("Username").Text);
+            Assert.Equal("rahasia", Get<TextBox>("Password").Text);
+            Assert.Equal("Local-0(", Get<ComboBox>("PhoneFormat").Text);
+            Assert.Equal("7", Get<TextBox>("IntervalListMin").Text);
+            Assert.Equal(CT.Current.Login, Get<Label>("LblLogin").Text);
+            Assert.Equal(CT.Current.ResetDefault, Get<Button>("BtnReset").Text);
+            Assert.Contains(form, App.TranslateForms);
+        }
+
+        [Fact]
+        public void PhoneFormatAndInitialsFollowAtOnceWithoutCommas()
+        {
+            Get<ComboBox>("PhoneFormat").SelectedItem = "International-+62(";
+            Get<TextBox>("FilterPhoneInitial").Text = "8,1";
+
+            Assert.Equal("International-+62(", cfg.PhoneFormat);
+            Assert.Equal("81", cfg.FilterPhoneInitial);
+            Assert.Equal("+62(81). " + CT.Current.PhoneInitial, Get<Label>("FilterPhoneInitialInfo").Text);
+        }
+
+        [Fact]
+        public void TickingSaveOnlyHasPhoneFollowsAtOnce()
+        {
+            Get<CheckBox>("IsSaveOnlyHasPhone").Checked = true;
+
+            Assert.True(cfg.IsSaveOnlyHasPhone);
+        }
+
+        [Fact]
+        public void ResetShowsDefaults()
+        {
+            Get<Button>("BtnReset").PerformClick();
+
+            Assert.Equal("", Get<TextBox>("Username").Text);
+            Assert.Equal("", Get<TextBox>("Password").Text);
+            Assert.Equal("1", Get<TextBox>("IntervalListMin").Text);
+        }
+
+        [Fact]
+        public void OKSavesFieldsWithFallbacksForEmptyIntervals()
+        {
+            Get<TextBox>("Username").Text = "budi";
+            Get<TextBox>("Password").Text = "baru";
+            foreach (var name in new[] { "IntervalListMin", "IntervalListMax", "IntervalNextPageMin", "IntervalNextPageMax", "IntervalDetailMin", "IntervalDetailMax" })
+                Get<TextBox>(name).Text = "";
+            Get<TextBox>("IntervalDetailMax").Text = "30";
+            Get<TextBox>("FilterUrls").Text = "a.com,b.com,";
+            var before = DateTime.UtcNow;
+
+            PressOK();
+
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal("budi", cfg.Username);
+            Assert.Equal("baru", cfg.Password.DecryptRSA(""));
+            Assert.Equal(new[] { 10, 60, 4, 13, 8, 30 }, new[] { cfg.IntervalListMin, cfg.IntervalListMax, cfg.IntervalNextPageMin, cfg.IntervalNextPageMax, cfg.IntervalDetailMin, cfg.IntervalDetailMax });
+            Assert.Equal("a.com,b.com", cfg.FilterUrls);
+            Assert.Equal(DateTimeKind.Utc, session.LastUpdate.Kind);
+            Assert.InRange(session.LastUpdate, before, DateTime.UtcNow);
+        }
+
+        [Fact]
+        public void OKWithNonNumberIntervalReportsAndKeepsLaterFields()
+        {
+            Get<TextBox>("IntervalListMin").Text = "abc";
+            Get<TextBox>("IntervalListMax").Text = "99";
+            var console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                PressOK();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            Assert.Contains("FrmTgLoozapComSetting.btnOK_Click", output.ToString());
+            Assert.Contains("ERR[3] ", output.ToString());
+            Assert.Equal(5, cfg.IntervalListMax);
+        }
+
+        [Fact]
+        public void EmptyPasswordComesBackEmpty()
+        {
+            Assert.Equal("", "".EncryptRSA("").DecryptRSA(""));
+        }
+    }
+}
