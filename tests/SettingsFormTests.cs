@@ -126,9 +126,17 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void EmptyPasswordComesBackEmpty()
+        public void EmptyPasswordSavedByOKShowsEmptyOnReopen()
         {
-            Assert.Equal("", "".EncryptRSA("").DecryptRSA(""));
+            Get<TextBox>("Password").Text = "";
+            PressOK();
+
+            using (var reopened = new FrmTgLoozapComSetting(session))
+            {
+                reopened.Show();
+                Assert.NotEqual("", cfg.Password);
+                Assert.Equal("", reopened.Controls.Find("Password", true).Single().Text);
+            }
         }
     }
 }
