@@ -115,6 +115,9 @@ namespace Obsalin
 
                 f = 3;
 
+                //// Check every interval before anything is saved
+                foreach (var interval in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(interval.Text);
+
                 Session.Cfg.Username = Username.Text;
                 Session.Cfg.Password = Password.Text.EncryptRSA("");
                 Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
@@ -130,6 +133,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug($"ERR[{f}] {ex.Message}", "FrmTgLoozapComSetting.btnOK_Click");
+                this.DialogResult = DialogResult.None;
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -104,24 +104,41 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void OKWithNonNumberIntervalReportsAndKeepsLaterFields()
+        public void OKWithNonNumberIntervalShowsErrorKeepsDialogOpenAndSavesNothing()
         {
-            Get<TextBox>("IntervalListMin").Text = "abc";
+            Get<TextBox>("Username").Text = "budi";
             Get<TextBox>("IntervalListMax").Text = "99";
+            Get<TextBox>("IntervalDetailMax").Text = "abc";
+            var password = cfg.Password;
             var console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);
+            string shown = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, a) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                if (box == null) return;
+                shown = box.Text;
+                box.Close();
+            };
+            timer.Start();
             try
             {
                 PressOK();
             }
             finally
             {
+                timer.Dispose();
                 Console.SetOut(console);
             }
 
             Assert.Contains("FrmTgLoozapComSetting.btnOK_Click", output.ToString());
             Assert.Contains("ERR[3] ", output.ToString());
+            Assert.Equal(form.Text, shown);
+            Assert.Equal(DialogResult.None, form.DialogResult);
+            Assert.Equal("ani", cfg.Username);
+            Assert.Equal(password, cfg.Password);
             Assert.Equal(5, cfg.IntervalListMax);
         }
 
