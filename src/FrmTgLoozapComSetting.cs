@@ -198,7 +198,9 @@ namespace Obsalin
             string filterPhoneInitialInfo = "";
             try
             {
-                FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace(",", "");
+                var caret = FilterPhoneInitial.SelectionStart - FilterPhoneInitial.Text.Length;
+                FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace(" ", "");
+                FilterPhoneInitial.SelectionStart = Math.Max(0, FilterPhoneInitial.Text.Length + caret);
 
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 

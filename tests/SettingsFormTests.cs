@@ -53,14 +53,16 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void PhoneFormatAndInitialsFollowAtOnceWithoutCommas()
+        public void PhoneFormatAndTypedInitialsFollowAtOnceAsAList()
         {
             Get<ComboBox>("PhoneFormat").SelectedItem = "International-+62(";
-            Get<TextBox>("FilterPhoneInitial").Text = "8,1";
+            var initials = Get<TextBox>("FilterPhoneInitial");
+            initials.Text = "";
+            foreach (var key in "8, 1") initials.SelectedText = key.ToString();
 
             Assert.Equal("International-+62(", cfg.PhoneFormat);
-            Assert.Equal("81", cfg.FilterPhoneInitial);
-            Assert.Equal("+62(81). " + CT.Current.PhoneInitial, Get<Label>("FilterPhoneInitialInfo").Text);
+            Assert.Equal("8,1", cfg.FilterPhoneInitial);
+            Assert.Equal("+62(8), +62(1). " + CT.Current.PhoneInitial, Get<Label>("FilterPhoneInitialInfo").Text);
         }
 
         [Fact]
