@@ -23,6 +23,8 @@ namespace Obsalin
 
         public string GetDetail { get; } = "Get detail";
 
+        public string GetList { get; } = "Get list";
+
         public string NextPage { get; } = "Next page";
 
         public string Seconds { get; } = "seconds";
