@@ -69,6 +69,11 @@ namespace Obsalin
 
         private void FrmTgLoozapComSetting_Load(object sender, EventArgs e)
         {
+            //// The handlers write to the config at once, so closing without OK puts their values back
+            var cfg = Session.Cfg;
+            var saved = (cfg.PhoneFormat, cfg.FilterPhoneInitial, cfg.IsSaveOnlyHasPhone);
+            this.FormClosed += (s, a) => { if (this.DialogResult != DialogResult.OK) (cfg.PhoneFormat, cfg.FilterPhoneInitial, cfg.IsSaveOnlyHasPhone) = saved; };
+
             //// Setup options from config
             SetCfg(Session.Cfg);
 
