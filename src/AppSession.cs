@@ -1,18 +1,14 @@
 /*
- * Holds the mutable state of one collection run in AppSession, next to an empty partial settings
- * form. The constructor gives every list a fresh empty instance and every counter zero. Callers
+ * Holds the mutable state of one collection run in AppSession.
+ * The constructor gives every list a fresh empty instance and every counter zero. Callers
  * can therefore add to Targets, Results, Logs and the id lists without null checks. SetData swaps
  * in whole result and log lists and stamps the time of the change.
  */
 using System;
 using System.Collections.Generic;
-using Sunny.UI;
 
 namespace Obsalin
 {
-    public partial class FrmTgLoozapComSetting : UIEditForm
-    {
-    }
     public class AppSession
     {
         public string Code { get; set; }
