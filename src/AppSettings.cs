@@ -172,10 +172,10 @@ namespace Obsalin
 
 		public AppSettings()
 		{
-			this.Username = ("");
-			this.Password = ("");
-			this.PhoneFormat = (global::Module1.SERT("\0", 1878224625));
-			this.FilterPhoneInitial = (global::Module1.SERT("綏", 2072804790));
+			this.Username = "";
+			this.Password = "";
+			this.PhoneFormat = global::Module1.SERT("\0", 1878224625);
+			this.FilterPhoneInitial = global::Module1.SERT("綏", 2072804790);
 			this.IsSaveOnlyHasPhone = false;
 			this.IntervalListMin = 1;
 			this.IntervalListMax = 5;
@@ -183,7 +183,7 @@ namespace Obsalin
 			this.IntervalNextPageMax = 5;
 			this.IntervalDetailMin = 1;
 			this.IntervalDetailMax = 5;
-			this.FilterUrls = (global::Module1.SERT("", 845172523));
+			this.FilterUrls = global::Module1.SERT("", 845172523);
 		}
     }
 }
